@@ -306,7 +306,7 @@ namespace H3CalcGuards
             // with the chosen object's worth. The saved value is put back before RefreshForm
             // copies it into NUD_CustomVal.
             var val = state.selected_value;
-            foreach (var i in state.act_versions_ix) CB_Version.Items.Add(state.versions[i][1]);
+            foreach (var ver_ix in state.act_versions_ix) CB_Version.Items.Add(state.versions[ver_ix][1]);
             // CB_Version holds only active versions, so its index is a position in
             // act_versions_ix. IndexOf gives -1, meaning no selection, when the selected version
             // is not active.
@@ -371,7 +371,7 @@ namespace H3CalcGuards
             // CB_Lang and CB_SelTown selections below fire handlers that overwrite selected_value.
             // The saved value is restored afterwards.
             var val = state.selected_value;
-            foreach (var i in state.act_versions_ix) CB_Version.Items.Add(state.versions[i][1]);
+            foreach (var ver_ix in state.act_versions_ix) CB_Version.Items.Add(state.versions[ver_ix][1]);
             CB_Version.SelectedIndex = state.act_versions_ix.IndexOf(state.selected_version_ix);
             if (state.act_versions_ix.Count == 1) P_Version.Visible = false;
 
