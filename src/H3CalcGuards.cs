@@ -168,7 +168,7 @@ namespace H3CalcGuards
 				int delta = value / 4;
 				if (delta == 0)
 				{
-					light_text = st.curr_creature.Name[H3CalcGuardsForm.state.selected_language_ix] + ": " + value.ToString();
+					light_text = st.curr_creature.Name[H3CalcGuardsForm.state.selected_language_ix] + ": " + Creature.GetWeekCount(value, st.current_week);
 					return;
 				}
 
