@@ -85,7 +85,7 @@ namespace H3CalcGuards
 
                 // The earlier subobject choice is kept when it is still listed. Otherwise the
                 // first entry is used, or null when the list is empty.
-                if (state.CurrObjSelSub == null || CB_Subobj.Items.Contains(state.CurrObjSelSub))
+                if (state.CurrObjSelSub != null && CB_Subobj.Items.Contains(state.CurrObjSelSub))
                     state.curr_subobj = state.CurrObjSelSub;
                 else
                 {

@@ -85,13 +85,11 @@ namespace H3CalcGuards
                 name.Add(val[names_shift + i]);
                 full_name.Add(DEFAULT_NAME);
             }
-            Int32.TryParse(val[0], out type);
-            if (type == DEFAULT_TYPE)
+            if (!Int32.TryParse(val[0], out type) || type == DEFAULT_TYPE)
             {
                 type = owner.type;
             }
-            Int32.TryParse(val[1], out subtype);
-            if (subtype == DEFAULT_TYPE)
+            if (!Int32.TryParse(val[1], out subtype) || subtype == DEFAULT_TYPE)
             {
                 subtype = owner.subtype;
             }

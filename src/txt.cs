@@ -79,10 +79,10 @@ namespace H3CalcGuards
 				if (section.Length >= 2 && section[0] == SEC_START && section[section.Length - 1] == SEC_END)
 				{
 					// Splitting on "{", ":" and "}" leaves the name at 0 and the type letter at 1;
-					// a header without a type letter would index past the list.
+					// a header without a name or a type letter is skipped like an unknown type.
 					List<string> heading = new List<string>(SecHead.Split(section)).FindAll(str => str != "");
-					header = heading[0];
-					if (header != "" && header != NO_SEC_NAME && Section.SEC_TYPE.ContainsKey(heading[1]))
+					header = heading.Count > 0 ? heading[0] : "";
+					if (header != "" && header != NO_SEC_NAME && heading.Count > 1 && Section.SEC_TYPE.ContainsKey(heading[1]))
 					{
 						sections.Add(header, new Section(header, Section.SEC_TYPE[heading[1]]));
 					}

@@ -1,3 +1,4 @@
+using System.IO;
 using H3CalcGuards;
 using Xunit;
 
@@ -15,6 +16,12 @@ namespace H3CalcGuards.Tests
 			Assert.Equal(6000, st.Sub("Wonder Crate (Gold)").Value(st.gd, 1, null));
 			Assert.Equal(12000, st.Sub("Wonder Crate (Gold hoard)").Value(st.gd, 1, null));
 			Assert.Equal(2500, st.Sub("Errand").Value(st.gd, 1, null));
+			// unreadable type and subtype cells take the object's too
+			Data.EnterCopy();
+			File.WriteAllText("H3CG_Data1.txt", File.ReadAllText("H3CG_Data1.txt").Replace("2\t0\tCrate", "2\t7\tCrate").Replace("-1\t1\t0\t0\tGold", "x\tx\t0\t0\tGold"));
+			var gold = Data.Load().Sub("Wonder Crate (Gold)");
+			Assert.Equal(2, gold.Type);
+			Assert.Equal(7, gold.Subtype);
 		}
 
 		[Fact]

@@ -22,6 +22,12 @@ namespace H3CalcGuards.Tests
 			Assert.Equal(5, Combo("CB_SelTown").Items.Count);
 			Assert.Equal(3, Combo("CB_MonStrength").Items.Count);
 			Assert.Equal(2, Combo("CB_Version").Items.Count);
+			// an object with no remembered variant shows its first listed one
+			Combo("CB_Object").SelectedIndex = 4;
+			H3CalcGuardsForm.state.CurrObjSelSub = null;
+			Combo("CB_Object").SelectedIndex = 0;
+			Combo("CB_Object").SelectedIndex = 4;
+			Assert.Equal("Dwelling (Squire)", Combo("CB_Subobj").SelectedItem.ToString());
 			form.Close();
 			Assert.Contains("{SelLang:f}\nEnglish", File.ReadAllText(Data.SETTINGS));
 		}
