@@ -131,7 +131,7 @@ namespace H3CalcGuards {
             }
             subsection_name = val[2];
             // "n" in column 2 marks an object with no subsection table, which is never looked up.
-            if (SubsectionName == "n") {
+            if (SubsectionName == Txt.NO_SEC_NAME) {
                 is_simple = true;
                 return;
             } 

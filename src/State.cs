@@ -281,7 +281,7 @@ namespace H3CalcGuards
 			H3CalcGuardsForm.names = new List<List<string>>();
 			// One row of UI text per Form line, one column per language. Each line needs at least
 			// as many entries as there are languages.
-			foreach (List<string> ss in txt["Form"].Data)
+			foreach (List<string> ss in txt[H3CalcGuardsForm.SEC_FORM].Data)
 			{
 				H3CalcGuardsForm.names.Add(new List<string>());
 				for (int i = 0; i < languages.Count; i++)

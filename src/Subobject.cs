@@ -89,7 +89,7 @@ namespace H3CalcGuards
             {
                 type = owner.type;
             }
-            if (!Int32.TryParse(val[1], out subtype) || subtype == DEFAULT_TYPE)
+            if (!Int32.TryParse(val[1], out subtype) || subtype == DEFAULT_SUBTYPE)
             {
                 subtype = owner.subtype;
             }

@@ -91,7 +91,7 @@ namespace H3CalcGuards
 						header = "";
 					}
 				}
-				else if (header != "" && header != "n")
+				else if (header != "" && header != NO_SEC_NAME)
 				{
 					foreach (string row in Lines.Split(section))
 					{
@@ -137,10 +137,10 @@ namespace H3CalcGuards
 			}
 
 			string to_write = "";
-			to_write += this["Version"].GetText();
+			to_write += this[State.SEC_VERSION].GetText();
 			foreach (Section x in sections.Values)
 			{
-				if (x.Name == "Version") continue;
+				if (x.Name == State.SEC_VERSION) continue;
 				to_write += x.GetText();
 			}
 			// Drops the trailing newline added by the last section.
