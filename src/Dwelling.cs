@@ -44,9 +44,9 @@ namespace H3CalcGuards
 			}
 			if (towns_count > 1)
 			{
-				res = (int)((double)res / Math.Sqrt(towns_count));
+				res = (int)(res / Math.Sqrt(towns_count));
 			}
-			return (int)(coeff * (double)res);
+			return (int)(coeff * res);
 		}
 		
 		public Dwelling(GameData gd, List<string> val, Subobject owner, int ix, int lang_count)

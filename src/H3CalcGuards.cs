@@ -146,7 +146,7 @@ namespace H3CalcGuards
 					// Each chance is its weight over the sum of weights. Example: the middle of
 					// five counts gets 3/9 = 33.33%.
 					foreach (List<H3Value> lh in vals)
-						chances.Add((decimal)lh[0].Density / (decimal)intall);
+						chances.Add((decimal)lh[0].Density / intall);
 				}
 			}
 			else

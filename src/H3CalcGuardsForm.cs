@@ -126,8 +126,7 @@ namespace H3CalcGuards
 
             if (state.selected_object_in_group_ix != LB_ObjGroup.SelectedIndex)
             {
-                var a = state.selected_object_in_group_ix;
-                if (a >= 0) LB_ObjGroup.SelectedIndex = a;
+                if (state.selected_object_in_group_ix >= 0) LB_ObjGroup.SelectedIndex = state.selected_object_in_group_ix;
                 else LB_ObjGroup.SelectedIndex = -1;
             }
             if (CB_Subobj.SelectedItem != state.curr_subobj) CB_Subobj.SelectedItem = state.curr_subobj;
@@ -222,8 +221,7 @@ namespace H3CalcGuards
 
         private void MakeCommand()
         {
-            var res = "";
-            L_Command.Text = res;
+            L_Command.Text = "";
         }
 
         /// <summary>
@@ -262,7 +260,7 @@ namespace H3CalcGuards
                 CB_Object.Items[i] = state.gd.Objects[i].Name[state.selected_language_ix];
             for (var i = 0; i < state.gd.GuardsStrengths.Count; i++)
                 CB_MonStrength.Items[i] = state.gd.GuardsStrengths[i].Name[state.selected_language_ix];
-            CB_SelTown.Items[0] = ((string)names[15][state.selected_language_ix]);
+            CB_SelTown.Items[0] = names[15][state.selected_language_ix];
             for (var i = 0; i < state.gd.Towns.Count; i++) CB_SelTown.Items[i + 1] = state.gd.Towns[i];
 
             // Forces RefreshForm to rebuild the group list and its sum label in the new language.
@@ -343,7 +341,7 @@ namespace H3CalcGuards
             foreach (var t in state.languages) CB_Lang.Items.Add(t);
             foreach (var t in state.gd.Objects) CB_Object.Items.Add(t.Name[state.selected_language_ix]);
             foreach (var t in state.gd.GuardsStrengths) CB_MonStrength.Items.Add(t.Name[state.selected_language_ix]);
-            CB_SelTown.Items.Add((string)names[15][state.selected_language_ix]);
+            CB_SelTown.Items.Add(names[15][state.selected_language_ix]);
             foreach (var t in state.gd.Towns) CB_SelTown.Items.Add(t);
 
             CB_Lang.SelectedIndex = state.selected_language_ix;
@@ -403,7 +401,7 @@ namespace H3CalcGuards
             foreach (var t in state.languages) CB_Lang.Items.Add(t);
             foreach (var t in state.gd.Objects) CB_Object.Items.Add(t.Name[state.selected_language_ix]);
             foreach (var t in state.gd.GuardsStrengths) CB_MonStrength.Items.Add(t.Name[state.selected_language_ix]);
-            CB_SelTown.Items.Add((string)names[15][state.selected_language_ix]);
+            CB_SelTown.Items.Add(names[15][state.selected_language_ix]);
             foreach (var t in state.gd.Towns) CB_SelTown.Items.Add(t);
 
             CB_Lang.SelectedIndex = state.selected_language_ix;

@@ -115,7 +115,7 @@ namespace H3CalcGuards
 
 		public string GetResult(int cr_count)
 		{
-			if (cr_count >= 0 && curr_creature != null && curr_creature != null &&
+			if (cr_count >= 0 && curr_creature != null &&
 				curr_guard_strength_ix >= 0 &&
 				obj_group.Count > 0)
 			{
