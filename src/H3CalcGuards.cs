@@ -20,11 +20,11 @@ namespace H3CalcGuards
 		/// </summary>
 		public VarCreature(Creature creature, int value, int week)
 		{
-			int ai = (value + creature.AI_Value / 2) / creature.AI_Value;
-			int t = ai / 4;
-			for (int i = -t; i <= t; i++)
-				if (ai + i > 0)
-					vals.Add(new ValCreature(creature, Creature.GetWeekCount(ai + i, week), t - Math.Abs(i) + 1));
+			int base_count = (value + creature.AI_Value / 2) / creature.AI_Value;
+			int spread = base_count / 4;
+			for (int i = -spread; i <= spread; i++)
+				if (base_count + i > 0)
+					vals.Add(new ValCreature(creature, Creature.GetWeekCount(base_count + i, week), spread - Math.Abs(i) + 1));
 		}
 	}
 	
@@ -136,17 +136,17 @@ namespace H3CalcGuards
 				if (st.curr_list_cr >= 0)
 				{
 					cr_var = new VarCreature(st.curr_creature, st.gd.GuardsStrengths[st.curr_guard_strength_ix].GetGuardValue(st.ObjGroupSummValue), st.current_week);
-					int intall = 0;
+					int density_sum = 0;
 					foreach(H3Value val in cr_var.Values)
 					{
 						vals.Add(new List<H3Value> { val });
-						intall += val.Density;
+						density_sum += val.Density;
 					}
 
 					// Each chance is its weight over the sum of weights. Example: the middle of
 					// five counts gets 3/9 = 33.33%.
 					foreach (List<H3Value> lh in vals)
-						chances.Add((decimal)lh[0].Density / intall);
+						chances.Add((decimal)lh[0].Density / density_sum);
 				}
 			}
 			else

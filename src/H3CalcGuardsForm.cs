@@ -99,7 +99,7 @@ namespace H3CalcGuards
             if (ObjGroupHasChanged)
             {
                 ObjGroupHasChanged = false;
-                var curr_selected_sled_ix = state.selected_object_in_group_ix;
+                var old_selected_ix = state.selected_object_in_group_ix;
                 // Read before Clear. The old size decides where the selection lands below.
                 var old_count = LB_ObjGroup.Items.Count;
                 LB_ObjGroup.Items.Clear();
@@ -110,7 +110,7 @@ namespace H3CalcGuards
                 // left, it becomes 2. Otherwise the last entry is selected, which is -1 when the
                 // group is empty.
                 if ((state.obj_group.Count > 0 && state.obj_group.Count < old_count) || old_count == 0)
-                    state.selected_object_in_group_ix = curr_selected_sled_ix >= state.obj_group.Count ? state.obj_group.Count - 1 : curr_selected_sled_ix;
+                    state.selected_object_in_group_ix = old_selected_ix >= state.obj_group.Count ? state.obj_group.Count - 1 : old_selected_ix;
                 else
                     state.selected_object_in_group_ix = state.obj_group.Count - 1;
 
@@ -193,12 +193,12 @@ namespace H3CalcGuards
             LB_GuardsType.BeginUpdate();
             // The guard value comes from the chosen strength applied to the group's summed worth.
             // At zero or below no creature is listed and the panel is disabled.
-            var strnth = state.gd.GuardsStrengths[state.curr_guard_strength_ix].GetGuardValue(state.ObjGroupSummValue);
+            var guard_value = state.gd.GuardsStrengths[state.curr_guard_strength_ix].GetGuardValue(state.ObjGroupSummValue);
 
             LB_GuardsType.Items.Clear();
-            if (strnth > 0)
+            if (guard_value > 0)
                 foreach (var t in state.gd.Creatures)
-                    if (t.CanBeGuard(strnth)) LB_GuardsType.Items.Add(t);
+                    if (t.CanBeGuard(guard_value)) LB_GuardsType.Items.Add(t);
 
             if (LB_GuardsType.Items.Count > 0)
             {
