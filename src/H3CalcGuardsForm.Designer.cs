@@ -13,7 +13,7 @@ namespace H3CalcGuards
         private Label L_ObjGroup;
         private Label L_Object;
         private ComboBox CB_Object;
-        private Label L_GuadrsType;
+        private Label L_GuardsType;
         private Panel P_GuardsType;
         private Panel P_Object;
         private Panel P_ObjGroup;
@@ -48,7 +48,7 @@ namespace H3CalcGuards
         private Label L_Command;
         private Panel P_Command;
         private Button B_AddCustom;
-        private Panel panel1;
+        private Panel P_CustomVal;
         private NumericUpDown NUD_CustomVal;
         private Label L_CustomVal;
         private Panel P_Lang;
@@ -81,7 +81,7 @@ namespace H3CalcGuards
             L_ObjGroup = new Label();
             L_Object = new Label();
             CB_Object = new ComboBox();
-            L_GuadrsType = new Label();
+            L_GuardsType = new Label();
             P_GuardsType = new Panel();
             LB_GuardsType = new ListBox();
             P_Object = new Panel();
@@ -116,7 +116,7 @@ namespace H3CalcGuards
             L_Command = new Label();
             P_Command = new Panel();
             B_AddCustom = new Button();
-            panel1 = new Panel();
+            P_CustomVal = new Panel();
             NUD_CustomVal = new NumericUpDown();
             L_CustomVal = new Label();
             P_Lang = new Panel();
@@ -140,7 +140,7 @@ namespace H3CalcGuards
             ((System.ComponentModel.ISupportInitialize)NUD_Date_Week).BeginInit();
             ((System.ComponentModel.ISupportInitialize)NUD_Date_Month).BeginInit();
             P_Command.SuspendLayout();
-            panel1.SuspendLayout();
+            P_CustomVal.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)NUD_CustomVal).BeginInit();
             P_Lang.SuspendLayout();
             P_Version.SuspendLayout();
@@ -187,19 +187,19 @@ namespace H3CalcGuards
             CB_Object.TabIndex = 4;
             CB_Object.SelectedIndexChanged += CB_Object_SelectedIndexChanged;
             // 
-            // L_GuadrsType
+            // L_GuardsType
             // 
-            L_GuadrsType.Location = new Point(3, 6);
-            L_GuadrsType.Name = "L_GuadrsType";
-            L_GuadrsType.Size = new Size(322, 21);
-            L_GuadrsType.TabIndex = 1;
-            L_GuadrsType.Text = "L_GuadrsType";
-            L_GuadrsType.TextAlign = ContentAlignment.TopCenter;
+            L_GuardsType.Location = new Point(3, 6);
+            L_GuardsType.Name = "L_GuardsType";
+            L_GuardsType.Size = new Size(322, 21);
+            L_GuardsType.TabIndex = 1;
+            L_GuardsType.Text = "L_GuardsType";
+            L_GuardsType.TextAlign = ContentAlignment.TopCenter;
             // 
             // P_GuardsType
             // 
             P_GuardsType.Controls.Add(LB_GuardsType);
-            P_GuardsType.Controls.Add(L_GuadrsType);
+            P_GuardsType.Controls.Add(L_GuardsType);
             P_GuardsType.Location = new Point(12, 12);
             P_GuardsType.Name = "P_GuardsType";
             P_GuardsType.Size = new Size(330, 575);
@@ -531,14 +531,14 @@ namespace H3CalcGuards
             B_AddCustom.UseVisualStyleBackColor = true;
             B_AddCustom.Click += B_AddCustom_Click;
             // 
-            // panel1
+            // P_CustomVal
             // 
-            panel1.Controls.Add(NUD_CustomVal);
-            panel1.Controls.Add(L_CustomVal);
-            panel1.Location = new Point(348, 200);
-            panel1.Name = "panel1";
-            panel1.Size = new Size(152, 55);
-            panel1.TabIndex = 20;
+            P_CustomVal.Controls.Add(NUD_CustomVal);
+            P_CustomVal.Controls.Add(L_CustomVal);
+            P_CustomVal.Location = new Point(348, 200);
+            P_CustomVal.Name = "P_CustomVal";
+            P_CustomVal.Size = new Size(152, 55);
+            P_CustomVal.TabIndex = 20;
             // 
             // NUD_CustomVal
             // 
@@ -626,7 +626,7 @@ namespace H3CalcGuards
             ClientSize = new Size(919, 599);
             Controls.Add(P_Version);
             Controls.Add(P_Lang);
-            Controls.Add(panel1);
+            Controls.Add(P_CustomVal);
             Controls.Add(B_RemoveAll);
             Controls.Add(B_AddCustom);
             Controls.Add(P_Command);
@@ -665,7 +665,7 @@ namespace H3CalcGuards
             ((System.ComponentModel.ISupportInitialize)NUD_Date_Month).EndInit();
             P_Command.ResumeLayout(false);
             P_Command.PerformLayout();
-            panel1.ResumeLayout(false);
+            P_CustomVal.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)NUD_CustomVal).EndInit();
             P_Lang.ResumeLayout(false);
             P_Version.ResumeLayout(false);

@@ -234,7 +234,7 @@ namespace H3CalcGuards
             state.selected_language_ix = lang_id;
 
             Text = names[0][state.selected_language_ix];
-            L_GuadrsType.Text = names[1][state.selected_language_ix];
+            L_GuardsType.Text = names[1][state.selected_language_ix];
             L_MonStrength.Text = names[2][state.selected_language_ix];
             L_Object.Text = names[3][state.selected_language_ix];
             L_Subobj.Text = names[4][state.selected_language_ix];
@@ -316,7 +316,7 @@ namespace H3CalcGuards
             ObjGroupHasChanged = true;
 
             Text = names[0][state.selected_language_ix];
-            L_GuadrsType.Text = names[1][state.selected_language_ix];
+            L_GuardsType.Text = names[1][state.selected_language_ix];
             L_MonStrength.Text = names[2][state.selected_language_ix];
             L_Object.Text = names[3][state.selected_language_ix];
             L_Subobj.Text = names[4][state.selected_language_ix];
@@ -377,7 +377,7 @@ namespace H3CalcGuards
             ObjGroupHasChanged = true;
 
             Text = names[0][state.selected_language_ix];
-            L_GuadrsType.Text = names[1][state.selected_language_ix];
+            L_GuardsType.Text = names[1][state.selected_language_ix];
             L_MonStrength.Text = names[2][state.selected_language_ix];
             L_Object.Text = names[3][state.selected_language_ix];
             L_Subobj.Text = names[4][state.selected_language_ix];
