@@ -295,7 +295,7 @@ namespace H3CalcGuards
         private void SetVersion(int new_version_ix)
         {
             state.selected_version_ix = new_version_ix;
-            state.SaveSetings();
+            state.SaveSettings();
             state.settings.WriteToFile(GAME_SETTINGS_FILE);
             state.SetupFromSettings();
             ResetForm();
@@ -794,7 +794,7 @@ namespace H3CalcGuards
         private void H3CalcGuardsForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Settings are written on every close, so the next start reads the last state.
-            state.SaveSetings();
+            state.SaveSettings();
             state.settings.WriteToFile(GAME_SETTINGS_FILE);
         }
 

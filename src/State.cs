@@ -89,7 +89,7 @@ namespace H3CalcGuards
 		
 		/// <summary>
 		/// Indexed by curr_obj_ix, but SetupFromSettings keys the map by item_id. So item_id must
-		/// equal the object's position in gd.Objects, and SaveSetings relies on this too.
+		/// equal the object's position in gd.Objects, and SaveSettings relies on this too.
 		/// </summary>
 		public Subobject CurrObjSelSub
 		{
@@ -131,7 +131,7 @@ namespace H3CalcGuards
 		/// Rebuilds all settings from scratch. Sentinels: -1 for no creature, -2 for no town, and
 		/// -3 with "No named" for no selection. SetupFromSettings reads them back.
 		/// </summary>
-		public void SaveSetings()
+		public void SaveSettings()
 		{
 			settings = new Txt();
 
@@ -467,7 +467,7 @@ namespace H3CalcGuards
 			if (!settings.ContainsKey(SEC_SEL_VAL) || settings[SEC_SEL_VAL].Data.Count < 1 || settings[SEC_SEL_VAL][0].Count < 1 ||
 					!int.TryParse(settings[SEC_SEL_VAL][0][0], out selected_value) || selected_value < 0)
 			{
-				// A missing or negative saved value, including the -1 written by SaveSetings,
+				// A missing or negative saved value, including the -1 written by SaveSettings,
 				// means the current object's computed value. This needs curr_obj_ix, curr_subobj,
 				// curr_town and the town counts set above.
 				if (gd.Objects[curr_obj_ix].IsSimple)

@@ -51,7 +51,7 @@ namespace H3CalcGuards.Tests
 			st.obj_group.Add(st.Obj("Crystal Heap"));
 			st.obj_group.Add(st.Obj("Coin Heap"));
 			st.selected_version_ix = 1;
-			st.SaveSetings();
+			st.SaveSettings();
 			st.settings.WriteToFile(Data.SETTINGS);
 			st.SetupFromSettings();
 			Assert.NotNull(st.Cr("Frost Drake"));
@@ -89,7 +89,7 @@ namespace H3CalcGuards.Tests
 			st.towns_summ_count = 3;
 			st.CurrTownsCount = 2;
 			st.current_week = 6;
-			st.SaveSetings();
+			st.SaveSettings();
 			st.settings.WriteToFile(Data.SETTINGS);
 
 			var back = Data.Load();
